@@ -644,7 +644,7 @@ namespace obveRen
 						Byte[] cmdBytes = Encoding.ASCII.GetBytes(txtRaw.Text + "\r\n");
 						tcpMStream.Write(cmdBytes, 0, cmdBytes.Length);
 						String instr = sockReadLine();
-						String response = "" + instr;
+						String response = "";
 						while(instr.ToUpper() != "YES" && instr.ToUpper() != "NO" && instr.ToUpper() != "NOACT" && instr.ToUpper() != "ERR" && instr.ToUpper() != "OK" && instr.ToUpper() != "EOF")
 						{
 							if(instr.Length > 0)
