@@ -218,7 +218,9 @@ namespace obveRen.Tests
 		{
 			Connect(port);
 			Raw("LOAD:botB");
-			Assert.Equal(new String[] { "RESPONSE: OK" }, messages);
+			Raw("CLOSE");
+			Select("botA");
+			Assert.Equal(new String[] { "RESPONSE: OK", "RAW COMMAND ERROR: The service closed the connection", "NON CONNECTED" }, messages);
 		}
 
 		[Fact]
@@ -227,13 +229,15 @@ namespace obveRen.Tests
 			Connect(port);
 			Get<MenuItem>(frm, "mnitmDisconnect").PerformClick();
 			Assert.Equal("dorlaRia IRC Bot Manager  -  not connected", frm.stbMain.Text);
+			Select("botA");
 			Connect(port);
 			Assert.StartsWith("dorlaRia IRC Bot Manager  -  connected to", frm.stbMain.Text);
 			ToolBarClick("Disconnect");
 			Assert.Equal("dorlaRia IRC Bot Manager  -  not connected", frm.stbMain.Text);
+			Select("botA");
 			Connect(port);
 			Assert.NotNull(Select("botB"));
-			Assert.Empty(messages);
+			Assert.Equal(new String[] { "NON CONNECTED", "NON CONNECTED" }, messages);
 		}
 
 		[Fact]

@@ -610,6 +610,7 @@ namespace obveRen
 					Byte[] cmdBytes = Encoding.ASCII.GetBytes("CLOSE");
 					tcpMStream.Write(cmdBytes, 0, cmdBytes.Length);
 					tcpMService.Close();
+					tcpMStream = null;
 					stbMain.Text = "dorlaRia IRC Bot Manager  -  not connected";
 				}
 				catch(Exception error)
@@ -773,6 +774,7 @@ namespace obveRen
 				Byte[] cmdBytes = Encoding.ASCII.GetBytes("CLOSE");
 				tcpMStream.Write(cmdBytes, 0, cmdBytes.Length);
 				tcpMService.Close();
+				tcpMStream = null;
 				stbMain.Text = "dorlaRia IRC Bot Manager  -  not connected";
 			}
 			catch(Exception error)
@@ -877,13 +879,21 @@ namespace obveRen
 		{
 			Byte[] nextChar = new Byte[1];
 			String resp = "";
-			tcpMStream.Read(nextChar, 0, nextChar.Length);
+			if(tcpMStream.Read(nextChar, 0, nextChar.Length) == 0)
+			{
+				tcpMStream = null;
+				throw new IOException("The service closed the connection");
+			}
 			while((nextChar[0] != '\r') && (nextChar[0] != '\n'))
 			{
 				if(nextChar[0] == 0)
 					return resp;
 				resp += Encoding.ASCII.GetString(nextChar);
-				tcpMStream.Read(nextChar, 0, nextChar.Length);
+				if(tcpMStream.Read(nextChar, 0, nextChar.Length) == 0)
+				{
+					tcpMStream = null;
+					throw new IOException("The service closed the connection");
+				}
 			}
 			if(resp.Length > 1)
 				return resp;
