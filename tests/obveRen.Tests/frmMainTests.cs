@@ -202,7 +202,7 @@ namespace obveRen.Tests
 			Connect(port);
 			Select("botA");
 			Click("btnLoad");
-			Click("btnConenct");
+			Click("btnConnect");
 			Assert.Equal("The bot is CONNECTED", Label("lblConn"));
 			Click("btnDisconnect");
 			Assert.Equal("The bot is NOT CONNECTED", Label("lblConn"));
@@ -256,7 +256,7 @@ namespace obveRen.Tests
 			Assert.Equal("ERROR: No such bot: ghost", messages.Last());
 			Assert.Equal("The bot is NOT LOADED", Label("lblLoad"));
 			Select("botA");
-			Click("btnConenct");
+			Click("btnConnect");
 			Assert.Equal("ERROR: The bot botA is not loaded", messages.Last());
 			Assert.Equal("The bot is NOT CONNECTED", Label("lblConn"));
 			Assert.Equal(4, messages.Count);

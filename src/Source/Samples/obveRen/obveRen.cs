@@ -37,7 +37,7 @@ namespace obveRen
 		private System.Windows.Forms.Button btnRaw;
 		private System.Windows.Forms.GroupBox grpConnection;
 		private System.Windows.Forms.Label lblConn;
-		private System.Windows.Forms.Button btnConenct;
+		private System.Windows.Forms.Button btnConnect;
 		private System.Windows.Forms.Button btnDisconnect;
 		private System.Windows.Forms.Button btnConnRefresh;
 		private System.Windows.Forms.GroupBox grpLoad;
@@ -119,7 +119,7 @@ namespace obveRen
 			this.lblRaw = new System.Windows.Forms.Label();
 			this.grpConnection = new System.Windows.Forms.GroupBox();
 			this.lblConn = new System.Windows.Forms.Label();
-			this.btnConenct = new System.Windows.Forms.Button();
+			this.btnConnect = new System.Windows.Forms.Button();
 			this.btnDisconnect = new System.Windows.Forms.Button();
 			this.btnConnRefresh = new System.Windows.Forms.Button();
 			this.grpLoad = new System.Windows.Forms.GroupBox();
@@ -433,7 +433,7 @@ namespace obveRen
 			this.grpConnection.Controls.AddRange(new System.Windows.Forms.Control[] {
 																						this.btnConnRefresh,
 																						this.btnDisconnect,
-																						this.btnConenct,
+																						this.btnConnect,
 																						this.lblConn});
 			this.grpConnection.Location = new System.Drawing.Point(16, 152);
 			this.grpConnection.Name = "grpConnection";
@@ -450,15 +450,15 @@ namespace obveRen
 			this.lblConn.TabIndex = 0;
 			this.lblConn.Text = "The bot is NOT CONNECTED";
 			// 
-			// btnConenct
+			// btnConnect
 			// 
-			this.btnConenct.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.btnConenct.Location = new System.Drawing.Point(16, 48);
-			this.btnConenct.Name = "btnConenct";
-			this.btnConenct.Size = new System.Drawing.Size(129, 33);
-			this.btnConenct.TabIndex = 2;
-			this.btnConenct.Text = "Connect";
-			this.btnConenct.Click += new System.EventHandler(this.btnConenct_Click);
+			this.btnConnect.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.btnConnect.Location = new System.Drawing.Point(16, 48);
+			this.btnConnect.Name = "btnConnect";
+			this.btnConnect.Size = new System.Drawing.Size(129, 33);
+			this.btnConnect.TabIndex = 2;
+			this.btnConnect.Text = "Connect";
+			this.btnConnect.Click += new System.EventHandler(this.btnConnect_Click);
 			// 
 			// btnDisconnect
 			// 
@@ -716,7 +716,7 @@ namespace obveRen
 				MessageBox.Show(this, "NON CONNECTED");
 		}
 
-		private void btnConenct_Click(object sender, System.EventArgs e)
+		private void btnConnect_Click(object sender, System.EventArgs e)
 		{
 			if(tcpMStream != null)
 			{
